@@ -1,0 +1,10 @@
+namespace ServiceLib
+{
+    public class Say
+    {
+        public static string SayHello()
+        {
+            return "Hello World";
+        }
+    }
+}

@@ -1,0 +1,98 @@
+using System;
+using System.ComponentModel;
+using System.ServiceProcess;
+using System.IO;
+using System.Configuration;
+using ServiceLib;
+
+namespace WindowsServiceDemo
+{
+    public class ServiceDemo : ServiceBase
+    {
+        private ServiceController serviceController1;
+        private System.ComponentModel.IContainer components = null;
+
+        public ServiceDemo()
+        {
+            InitializeComponent();
+        }
+        protected override void OnStart(string[] args)
+        {
+            StreamWriter sw = null;//写入启动信息
+            try
+            {
+                //用AppendText的方式创建一个StreamWriter
+                sw = File.AppendText(@"C:\srvLog.txt");
+            }
+            catch
+            {
+                return;
+            }
+            sw.WriteLine(Say.SayHello());
+            sw.WriteLine(GetConfigNode("ConnectionString"));
+            sw.WriteLine("本次启动时间:" + DateTime.Now.ToString());
+            //获取设备驱动服务
+            ServiceController[] sc = ServiceController.GetDevices();
+            foreach (ServiceController scTemp in sc)
+            {
+                sw.WriteLine("名称:" + scTemp.ServiceName);
+                sw.WriteLine("类型:" + scTemp.ServiceType);
+                sw.WriteLine("绑定名" + scTemp.DisplayName);
+            }
+            sw.Close();
+        }
+        protected override void OnStop()
+        {
+            StreamWriter sw = null;
+            try
+            {
+                sw = File.AppendText(@"C:\srvLog.txt");
+            }
+            catch
+            {
+                return;
+            }
+            sw.WriteLine(" 本次结束时间：" + DateTime.Now.ToString());
+            sw.Close();
+        }
+        public static string GetConfigNode(string Node)
+        {
+            string ConnectionString = ConfigurationManager.AppSettings[Node];
+            return ConnectionString;
+        }
+
+        #region 组件设计器生成的代码
+
+        /// <summary> 
+        /// 释放所有正在使用的资源。
+        /// </summary>
+        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        /// <summary> 
+        /// 设计器支持所需的方法 - 不要
+        /// 使用代码编辑器修改此方法的内容。
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.serviceController1 = new System.ServiceProcess.ServiceController();
+            // 
+            // serviceController1
+            // 
+            this.serviceController1.ServiceName = "ServiceDemo";
+            // 
+            // ServiceDemo
+            // 
+            this.ServiceName = "ServiceDemo";
+        }
+
+        #endregion
+    }
+}
