@@ -32,12 +32,11 @@ namespace WindowsServiceDemo
             sw.WriteLine(GetConfigNode("ConnectionString"));
             sw.WriteLine("本次启动时间:" + DateTime.Now.ToString());
             //获取设备驱动服务
-            ServiceController[] sc = ServiceController.GetDevices();
-            foreach (ServiceController scTemp in sc)
+            foreach (ServiceController device in ServiceController.GetDevices())
             {
-                sw.WriteLine("名称:" + scTemp.ServiceName);
-                sw.WriteLine("类型:" + scTemp.ServiceType);
-                sw.WriteLine("绑定名" + scTemp.DisplayName);
+                sw.WriteLine("名称:" + device.ServiceName);
+                sw.WriteLine("类型:" + device.ServiceType);
+                sw.WriteLine("绑定名" + device.DisplayName);
             }
             sw.Close();
         }
@@ -57,8 +56,7 @@ namespace WindowsServiceDemo
         }
         public static string GetConfigNode(string Node)
         {
-            string ConnectionString = ConfigurationManager.AppSettings[Node];
-            return ConnectionString;
+            return ConfigurationManager.AppSettings[Node];
         }
 
         #region 组件设计器生成的代码
