@@ -9,7 +9,7 @@ namespace WindowsServiceDemo
 {
     public class ServiceDemo : ServiceBase
     {
-        private ServiceController serviceController1;
+        private ServiceController serviceDemoController;
         private System.ComponentModel.IContainer components = null;
 
         public ServiceDemo()
@@ -80,11 +80,11 @@ namespace WindowsServiceDemo
         /// </summary>
         private void InitializeComponent()
         {
-            this.serviceController1 = new System.ServiceProcess.ServiceController();
+            this.serviceDemoController = new System.ServiceProcess.ServiceController();
             // 
-            // serviceController1
+            // serviceDemoController
             // 
-            this.serviceController1.ServiceName = "ServiceDemo";
+            this.serviceDemoController.ServiceName = "ServiceDemo";
             // 
             // ServiceDemo
             // 
